@@ -1,0 +1,7 @@
+namespace Obdatec{
+    /// <summary>
+    /// Empty on this platform.
+    /// </summary>
+    class IosBridge{
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Obdatec.Extend;
+
+namespace Obdatec
+{
+    /// <summary>
+    /// Field names must match the JSON keys exactly for JsonUtility to fill them.
+    /// </summary>
+    [Serializable]
+    public class SocialUserInfo
+    {
+        public string openid = "";
+        public string accesstoken = "";
+        public string nickname = "";
+        public string headimgUrl = "";
+        public string GetOpenId()
+        {
+            return openid;
+        }
+        public string GetAccessToken()
+        {
+            return accesstoken;
+        }
+        public string GetNickName()
+        {
+            return nickname;
+        }
+        public string GetHeadImgUrl()
+        {
+            return headimgUrl;
+        }
+        public override string ToString()
+        {
+            return JsonUtility.ToJson(this);
+        }
+    }
+    /// <summary>
+    /// Social facade. It holds a single pending callback each for login and for user info.
+    /// </summary>
+    public class SocialManager : MonoSingleton<SocialManager, SocialBase>, SingletonInterface<SocialManager>
+    {
+        public delegate void UserInfoCallback(bool result, SocialUserInfo userInfo);
+        private Action<bool> loginCallFun;
+        private UserInfoCallback getUserInfoCallFun;
+
+        public void init()
+        {
+            if (mInterface == null)
+            {
+                mInterface = new SocialAndroid();
+            }
+        }
+
+		public void Login(int type, Action<bool> callFun)
+		{
+			// A newer login request replaces any pending login callback.
+			loginCallFun = callFun;
+			mInterface.Login(type);
+		}
+
+        public void GetUserInfo(int type, UserInfoCallback callFun)
+        {
+            getUserInfoCallFun = callFun;
+            mInterface.GetUserInfo(type);
+        }
+
+        public void Share(Dictionary<string, string> attributes)
+        {
+            mInterface.Share(attributes);
+        }
+
+        public void LoginCallBack(string result)
+        {
+            if (loginCallFun == null)
+                return;
+            bool isSuccess = false;
+            // Only the exact string "true" counts as success.
+            if (result.Equals("true"))
+            {
+                isSuccess = true;
+            }
+            loginCallFun(isSuccess);
+            loginCallFun = null;
+        }
+
+        public void GetUserInfoCallBack(string result)
+        {
+            if (getUserInfoCallFun == null)
+                return;
+            Debug.Log("Social result = " + result);
+            bool isSuccess = result.EndsWith("#true");
+            // The length 5 is the length of "#true". For example, "{...}#true" becomes "{...}".
+            string temp = isSuccess ? result.Substring(0, result.Length - 5) : null;
+            // On failure, the callback receives an empty user info object rather than null.
+            SocialUserInfo userInfo = (temp == null) ? new SocialUserInfo() : JsonUtility.FromJson<SocialUserInfo>(temp);
+            getUserInfoCallFun(isSuccess, userInfo);
+            getUserInfoCallFun = null;
+        }
+    }
+}
