@@ -9,7 +9,6 @@ namespace Obdatec
     using UnityEngine;
     using UnityEngine.Events;
     using UnityEngine.SceneManagement;
-    using WbAESLibrary;
     using Obdatec.Extend;
 
     /// <summary>

@@ -1,0 +1,9 @@
+namespace Obdatec
+{
+    public enum ADResult
+    {
+        Success,
+        Failed,
+        NotReady
+    }
+}

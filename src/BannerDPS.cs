@@ -1,0 +1,7 @@
+namespace Obdatec
+{
+    public enum BannerDPS
+    {
+        DP_100
+    }
+}

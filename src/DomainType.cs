@@ -1,0 +1,9 @@
+namespace Obdatec
+{
+    /// <summary>
+    /// Carries the native int value.
+    /// </summary>
+    public enum DomainType
+    {
+    }
+}

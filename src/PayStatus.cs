@@ -1,0 +1,9 @@
+namespace Obdatec
+{
+    public enum PayStatus
+    {
+        PaySuccess,
+        PayFail,
+        PayCancel
+    }
+}
