@@ -120,13 +120,13 @@ namespace Obdatec
         Action<string> adClickFun;
 
         /// <summary>
-        /// Creates the Android backend once; repeated calls keep the existing instance.
+        /// Creates the platform's backend once; repeated calls keep the existing instance.
         /// </summary>
         public void init()
         {
             if (mInterface == null)
             {
-                mInterface = new ADAndroid();
+                mInterface = Application.platform == RuntimePlatform.Android ? new ADAndroid() : new ADPc();
 
                 mInterface.init();
             }

@@ -13,13 +13,13 @@ namespace Obdatec
         public delegate void RedPacketInfoCallback(bool result, string info);
 
         /// <summary>
-        /// Creates the Android backend once; repeated calls keep the existing instance.
+        /// Creates the platform's backend once; repeated calls keep the existing instance.
         /// </summary>
         public void init()
         {
             if (this.mInterface == null)
             {
-                this.mInterface = new CashAndroid();
+                this.mInterface = Application.platform == RuntimePlatform.Android ? new CashAndroid() : new CashPc();
                 this.mInterface.init();
             }
         }

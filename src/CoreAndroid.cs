@@ -156,6 +156,21 @@ namespace Obdatec
             AndroidBridge.Instance.CallFun("cancleNotification", id);
         }
 
+        public override void CancleNotificationAll()
+        {
+            AndroidBridge.Instance.CallFun("cancleNotificationAll");
+        }
+
+        public override bool Fastmark()
+        {
+            return AndroidBridge.Instance.CallFun<bool>("fastmark");
+        }
+
+        public override void JumpComment()
+        {
+            AndroidBridge.Instance.CallFun("jumpComment");
+        }
+
         public override void CloseAccount(){
             AndroidBridge.Instance.CallFun("closeAccount");
         }

@@ -26,10 +26,10 @@ namespace Obdatec
 
 
         public void init() {
-            // Runs only once. Later calls keep the existing CoreAndroid instance and do not call
+            // Runs only once. Later calls keep the existing backend and do not call
             // init on it again.
             if (mInterface == null) {
-                mInterface = new CoreAndroid();
+                mInterface = Application.platform == RuntimePlatform.Android ? new CoreAndroid() : new CorePc();
                 mInterface.init();
             }
         }
@@ -239,7 +239,7 @@ namespace Obdatec
         /// <returns></returns>
         public string GetAppkey()
         {
-            return mInstance.GetAppkey();
+            return mInterface.GetAppkey();
         }
 
         /// <summary>

@@ -153,11 +153,7 @@ namespace Obdatec{
             Debug.Log("ApkUpdate pc info = " + value);
             return value;
         }
-        /// <summary>
-        /// Not an override, unlike the other members, so a call made through a CoreBase reference
-        /// does not reach this method.
-        /// </summary>
-        public string getConfigVigameValue(string key)
+        public override string getConfigVigameValue(string key)
         {   
             string content = this.getAssetsFileData("ConfigVigame.xml");
             // Empty content means the file was missing; skip parsing and fall through to "".

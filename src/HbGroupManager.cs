@@ -13,12 +13,12 @@ namespace Obdatec{
     public class HbGroupManager : MonoSingleton<HbGroupManager,HbGroupBase> ,SingletonInterface<HbGroupManager>  {
         Dictionary<string,Queue<HbGroupInfoCallback>> dicFunc = new Dictionary<string, Queue<HbGroupInfoCallback>>();
         /// <summary>
-        /// The Android backend is created on the first call only; later calls keep it.
+        /// The platform's backend is created on the first call only; later calls keep it.
         /// </summary>
         public void init(){
             //整个App只有一个实例 单例
             if(mInterface == null){
-                mInterface = new HbGroupAndroid();
+                mInterface = Application.platform == RuntimePlatform.Android ? new HbGroupAndroid() : new HbGroupPc();
                 mInterface.init();
             }
         }

@@ -17,7 +17,7 @@ namespace Obdatec{
         public void init() {
             //整个App只有一个实例 单例
             if (mInterface == null) {
-                mInterface = new InviteAndroid();
+                mInterface = Application.platform == RuntimePlatform.Android ? new InviteAndroid() : new InvitePc();
             }
         }
         /// <summary>

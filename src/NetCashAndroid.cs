@@ -86,8 +86,7 @@ namespace Obdatec
 
         public override void NetCashNewWithDraw(string drawId, string userType, float amount)
         {
-            // Native name "netCashGetNewWithDraw". It is reached only when a caller invokes this
-            // interface method directly.
+            // Native name "netCashGetNewWithDraw".
             Singleton<AndroidBridge>.Instance.CallFun("netCashGetNewWithDraw", drawId, userType, amount);
         }
 

@@ -24,14 +24,14 @@ namespace Obdatec
         Dictionary<string, Queue<NetCashInfoCallback>> dicFunc = new Dictionary<string, Queue<NetCashInfoCallback>>();
 
         /// <summary>
-        /// Creates the Android backend only once, and every call below depends on it. Calling these
+        /// Creates the platform's backend only once, and every call below depends on it. Calling these
         /// methods before init leaves mInterface null.
         /// </summary>
         public void init()
         {
             if (mInterface == null)
             {
-                mInterface = new NetCashAndroid();
+                mInterface = Application.platform == RuntimePlatform.Android ? new NetCashAndroid() : new NetCashPc();
                 mInterface.init();
             }
         }
@@ -130,10 +130,9 @@ namespace Obdatec
 
         public void NetCashNewWithDraw(string drawId, string userType, float amount, NetCashInfoCallback callFun)
         {
-            // Shares the "require_withdraw" queue and forwards to NetCashRequireWithDraw on the
-            // interface.
+            // Shares the "require_withdraw" queue.
             GetNetCashInfo("require_withdraw", callFun);
-            mInterface.NetCashRequireWithDraw(drawId, userType, amount);
+            mInterface.NetCashNewWithDraw(drawId, userType, amount);
         }
 
         public void NetCashGetCoins(NetCashInfoCallback callFun)

@@ -20,7 +20,7 @@ namespace Obdatec
         {
             if (mInterface == null)
             {
-                mInterface = new PayAndroid();
+                mInterface = Application.platform == RuntimePlatform.Android ? new PayAndroid() : new PayPc();
                 mInterface.init();
             }
         }

@@ -22,7 +22,7 @@ namespace Obdatec
         {
             if (mInterface == null)
             {
-                mInterface = new PvpAndroid();
+                mInterface = Application.platform == RuntimePlatform.Android ? new PvpAndroid() : new PvpPc();
                 mInterface.init();
             }
         }

@@ -49,7 +49,7 @@ namespace Obdatec
         {
             if (mInterface == null)
             {
-                mInterface = new SocialAndroid();
+                mInterface = Application.platform == RuntimePlatform.Android ? new SocialAndroid() : new SocialPc();
             }
         }
 

@@ -61,14 +61,16 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls the named method taking the value on every component that has it.
+        /// Calls the named method on every component that has it, with the value or, as Unity
+        /// allows, with no argument.
         /// </summary>
         public void SendMessage(string methodName, object value)
         {
             foreach (Component component in components.ToArray())
             {
-                MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { value.GetType() }, null);
-                method?.Invoke(component, new[] { value });
+                MethodInfo method = component.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                    .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length <= 1);
+                method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
             }
         }
 
