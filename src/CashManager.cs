@@ -105,9 +105,11 @@ namespace Obdatec
             {
                 tmpResult = true;
             }
-            this.getRedPacketInfoCallFun(tmpResult, thisInfo);
-            // Cleared after the call so each request is answered once.
+            // Cleared before the call so each request is answered once and a request made from
+            // inside the callback keeps its own callback.
+            RedPacketInfoCallback callFun = this.getRedPacketInfoCallFun;
             this.getRedPacketInfoCallFun = null;
+            callFun(tmpResult, thisInfo);
         }
     }
 

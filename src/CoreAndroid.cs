@@ -374,7 +374,7 @@ namespace Obdatec
 }
 #else
 namespace Obdatec{
-    class CoreAndroid{
+    class CoreAndroid : CoreBase{
 
     }
 }

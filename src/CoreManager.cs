@@ -445,10 +445,11 @@ namespace Obdatec
             if (result.Equals("0")) {
                 success = true;
             }
-            // The callback is single-use and must already be set through SetOnNewConfigFectched;
-            // it is cleared after this call.
-            getGameConfigCallFun(success);
+            // The callback is single-use, set through SetOnNewConfigFectched; a reply with none set
+            // is dropped. It is cleared before it runs, so one set inside it is kept.
+            GameConfigCallback callFun = getGameConfigCallFun;
             getGameConfigCallFun = null;
+            callFun?.Invoke(success);
         }
 
         /// <summary>
@@ -563,8 +564,9 @@ namespace Obdatec
                     // type can still reach it.
                     if (info.Length > 0 && getIntegralCallFun != null)
                     {
-                        getIntegralCallFun(info);
+                        IntegralCallback callFun = getIntegralCallFun;
                         getIntegralCallFun = null;
+                        callFun(info);
                     }
                     break;
                 case 1:
@@ -574,8 +576,9 @@ namespace Obdatec
                         // 2 report both read its ordertList later.
                         order = JsonMapper.ToObject<Order>(info);
 
-                        getMobliePointsCallFun(order.ordertList);
+                        MobliePointsCallback callFun = getMobliePointsCallFun;
                         getMobliePointsCallFun = null;
+                        callFun(order.ordertList);
 
                     }
                     break;
@@ -583,6 +586,8 @@ namespace Obdatec
 					if (info.Length > 0 && getIntegralReportCallFun != null)
 					{
 						ReportInfo report = JsonMapper.ToObject<ReportInfo>(info);
+						IntegralReportCallback callFun = getIntegralReportCallFun;
+						getIntegralReportCallFun = null;
                         int retCode = -1;
                         // The report callback runs only when ret parses as an integer. It is
                         // cleared either way, so a non-numeric ret means the caller never hears
@@ -591,9 +596,8 @@ namespace Obdatec
                         {
 							// This passes the ordertList from the most recent type 1 result, not a
 							// list carried in the report itself.
-							getIntegralReportCallFun(retCode, report.msg, order.ordertList);
+							callFun(retCode, report.msg, order.ordertList);
                         }
-						getIntegralReportCallFun = null;
 					}
 					break;
                 default:
@@ -854,8 +858,9 @@ namespace Obdatec
             string msg = vs[0];
             CDKeyState state = (CDKeyState)Convert.ToInt32(vs[1]);
             string result = vs[2];
-            cdKeyCallFun(state, msg, result);
+            Action<CDKeyState, string, string> callFun = cdKeyCallFun;
             cdKeyCallFun = null;
+            callFun(state, msg, result);
         }
         #endregion
 
@@ -1049,10 +1054,11 @@ namespace Obdatec
             Debug.Log("CoreManager ApkUpdateCallBack info = " + info);
             // A null info gives a default UpdateInfo, so the callback always receives an object.
             UpdateInfo updateInfo = info==null?new UpdateInfo(): JsonUtility.FromJson<UpdateInfo>(info);
-            // Single-use: cleared after each reply, so it must be registered again before the next
-            // update check.
-            apkUpdateCallback?.Invoke(updateInfo);
+            // Single-use: cleared before each reply runs, so it must be registered again (inside
+            // it too) before the next update check.
+            ApkUpdateCallback callFun = apkUpdateCallback;
             apkUpdateCallback = null;
+            callFun?.Invoke(updateInfo);
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using UnityEngine;
 using LitJson;
 #if UNITY_ANDROID
 using UnityEngine.Android;
+#endif
 
 
 
@@ -25,6 +26,7 @@ namespace Obdatec
         }
     }
 
+#if UNITY_ANDROID
     class HbGroupAndroid :HbGroupBase{
         public override void init(){
 
@@ -43,8 +45,8 @@ namespace Obdatec
             AndroidBridge.Instance.CallFun("getUserSysInfo",userId);
         }
     }
-}
 #else
-namespace Obdatec{
-}
+    class HbGroupAndroid :HbGroupBase{
+    }
 #endif
+}

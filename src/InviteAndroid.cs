@@ -50,4 +50,9 @@ namespace Obdatec {
         }
     }
 }
+#else
+namespace Obdatec {
+    class InviteAndroid : InviteBase {
+    }
+}
 #endif

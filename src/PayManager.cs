@@ -130,9 +130,11 @@ namespace Obdatec
             {
                 result = PayStatus.PayCancel;
             }
-            payCallFun(result, payId, userData);
-            // The callback is cleared before the record is cleared, so it runs once per reply.
+            // The callback is cleared before it runs, so it runs once per reply and an order made
+            // from inside it keeps its own callback.
+            Action<PayStatus, int, string> callFun = payCallFun;
             payCallFun = null;
+            callFun(result, payId, userData);
             // Removes the order from the native lost-pay list after the game has handled it.
             ClearPayList(payId);
         }

@@ -81,8 +81,9 @@ namespace Obdatec
             {
                 isSuccess = true;
             }
-            loginCallFun(isSuccess);
+            Action<bool> callFun = loginCallFun;
             loginCallFun = null;
+            callFun(isSuccess);
         }
 
         public void GetUserInfoCallBack(string result)
@@ -95,8 +96,9 @@ namespace Obdatec
             string temp = isSuccess ? result.Substring(0, result.Length - 5) : null;
             // On failure, the callback receives an empty user info object rather than null.
             SocialUserInfo userInfo = (temp == null) ? new SocialUserInfo() : JsonUtility.FromJson<SocialUserInfo>(temp);
-            getUserInfoCallFun(isSuccess, userInfo);
+            UserInfoCallback callFun = getUserInfoCallFun;
             getUserInfoCallFun = null;
+            callFun(isSuccess, userInfo);
         }
     }
 }

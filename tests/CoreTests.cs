@@ -144,10 +144,13 @@ namespace Obdatec.Tests
             core.UseCDKey("ABC", (state, msg, result) => answers.Add((int)state + " " + msg + " " + result));
             Reply("CoreManager", "CDKeyCallBack", "done#1#gold#5");
             Reply("CoreManager", "CDKeyCallBack", "again#1#x");
-            Assert.Equal(new[] { "1 done gold#5" }, answers);
+            core.UseCDKey("ABC", (state, msg, result) => core.UseCDKey("DEF", (s, m, r) => answers.Add(m)));
+            Reply("CoreManager", "CDKeyCallBack", "used#2#");
+            Reply("CoreManager", "CDKeyCallBack", "done#1#");
+            Assert.Equal(new[] { "1 done gold#5", "done" }, answers);
             SceneManager.LoadScene("Level2");
             Reply("CoreManager", "GetSceneNameCallBack", "");
-            Assert.Equal(new[] { "CDKeyIsSupport()", "redeemEnable()", "useCDKey(ABC)", "setSceneName(Level2)" }, Calls);
+            Assert.Equal(new[] { "CDKeyIsSupport()", "redeemEnable()", "useCDKey(ABC)", "useCDKey(ABC)", "useCDKey(DEF)", "setSceneName(Level2)" }, Calls);
         }
 
         [Fact]
@@ -160,13 +163,18 @@ namespace Obdatec.Tests
             Reply("CoreManager", "GetGameConfigCallBack", "0");
             core.SetOnNewConfigFectched(results.Add);
             Reply("CoreManager", "GetGameConfigCallBack", "1");
-            Assert.Equal(new[] { true, false }, results);
+            // A reply with no callback set is dropped; one set inside the callback is kept.
+            Reply("CoreManager", "GetGameConfigCallBack", "0");
+            core.SetOnNewConfigFectched(ok => core.SetOnNewConfigFectched(results.Add));
+            Reply("CoreManager", "GetGameConfigCallBack", "0");
+            Reply("CoreManager", "GetGameConfigCallBack", "1");
+            Assert.Equal(new[] { true, false, false }, results);
             Assert.Equal(new[] { "initGameConfig(3)" }, Calls);
             Engine.Reset();
             core = EditorCore();
             core.SetOnNewConfigFectched(results.Add);
             core.InitGameConfig(3);
-            Assert.Equal(new[] { true, false, true }, results);
+            Assert.Equal(new[] { true, false, false, true }, results);
         }
 
         [Fact]
@@ -196,6 +204,17 @@ namespace Obdatec.Tests
                 "getIntegralData()", "reportIntegral([{\"orderId\":\"A\",\"status\":\"2\"},{\"orderId\":\"B\",\"status\":\"2\"}])",
                 "openIntegralActivity()"
             }, Calls);
+            // Each callback asked for again from inside itself hears the next reply.
+            core.GetIntegralData(list => core.GetIntegralData(next => orders = next));
+            Reply("CoreManager", "GetIntegralDataCallBack", "1#{\"ordertList\":[]}");
+            Reply("CoreManager", "GetIntegralDataCallBack", "1#{\"ordertList\":[{\"orderId\":\"C\"}]}");
+            core.ReportIntegralAll((code, msg, list) => core.ReportIntegralAll((c, m, l) => report = m));
+            Reply("CoreManager", "GetIntegralDataCallBack", "2#{\"ret\":\"1\",\"msg\":\"busy\"}");
+            Reply("CoreManager", "GetIntegralDataCallBack", "2#{\"ret\":\"0\",\"msg\":\"again\"}");
+            core.OpenIntegralActivity(i => core.OpenIntegralActivity(next => info = next));
+            Reply("CoreManager", "GetIntegralDataCallBack", "0#first");
+            Reply("CoreManager", "GetIntegralDataCallBack", "0#second");
+            Assert.Equal("C again second", orders[0].orderId + " " + report + " " + info);
         }
 
         [Fact]
@@ -339,7 +358,9 @@ namespace Obdatec.Tests
         {
             CoreManager core = AndroidCore();
             UpdateInfo update = null;
-            core.SetApkUpdateInfoCallBack(info => update = info);
+            // Registered again from inside the callback, it hears the next check.
+            core.SetApkUpdateInfoCallBack(info => core.SetApkUpdateInfoCallBack(next => update = next));
+            Reply("CoreManager", "ApkUpdateCallBack", "{\"flag\":\"0\"}");
             Reply("CoreManager", "ApkUpdateCallBack", "{\"flag\":\"1\",\"version\":\"2.0\",\"downurl\":\"http://apk\"}");
             Assert.True(update.CanUpdate);
             Assert.Equal("http://apk", update.GetDownurl());

@@ -51,7 +51,11 @@ namespace Obdatec.Tests
                 Reply("PayManager", "PayCheckCallBack", reply);
             }
             Reply("PayManager", "PayCheckCallBack", "11#Paysuccess#");
-            Assert.Equal(new[] { "PaySuccess 7 a#b", "PayCancel 8 ", "PayFail 9 ", "PayFail 10 " }, results);
+            // A retry ordered from inside the callback keeps its own callback.
+            PayManager.Instance.OrderPay(12, (status, payId, userData) => PayManager.Instance.OrderPay(13, (s, id, d) => results.Add(s + " " + id)));
+            Reply("PayManager", "PayCheckCallBack", "12#Payfail#");
+            Reply("PayManager", "PayCheckCallBack", "13#Paysuccess#");
+            Assert.Equal(new[] { "PaySuccess 7 a#b", "PayCancel 8 ", "PayFail 9 ", "PayFail 10 ", "PaySuccess 13" }, results);
         }
 
         [Fact]

@@ -23,8 +23,12 @@ namespace Obdatec.Tests
             social.Login(2, results.Add);
             Reply("SocialManager", "LoginCallBack", "True");
             Reply("SocialManager", "LoginCallBack", "true");
-            Assert.Equal(new[] { true, false }, results);
-            Assert.Equal(new[] { "login(1)", "login(2)" }, Calls);
+            // A retry from inside the callback keeps its own callback.
+            social.Login(1, ok => social.Login(1, results.Add));
+            Reply("SocialManager", "LoginCallBack", "no");
+            Reply("SocialManager", "LoginCallBack", "true");
+            Assert.Equal(new[] { true, false, true }, results);
+            Assert.Equal(new[] { "login(1)", "login(2)", "login(1)", "login(1)" }, Calls);
         }
 
         [Fact]
@@ -36,13 +40,16 @@ namespace Obdatec.Tests
             Reply("SocialManager", "GetUserInfoCallBack", "{\"openid\":\"o1\",\"nickname\":\"Ann\",\"accesstoken\":\"t\",\"headimgUrl\":\"h\"}#true");
             social.GetUserInfo(1, (ok, user) => results.Add(ok + " [" + user.GetOpenId() + "]"));
             Reply("SocialManager", "GetUserInfoCallBack", "{\"openid\":\"o1\"}#false");
-            Assert.Equal(new[] { "True o1 Ann t h", "False []" }, results);
-            Assert.Equal(new[] { "getUserInfo(1)", "getUserInfo(1)" }, Calls);
+            social.GetUserInfo(1, (ok, user) => social.GetUserInfo(1, (ok2, user2) => results.Add(ok2 + " " + user2.GetOpenId())));
+            Reply("SocialManager", "GetUserInfoCallBack", "#false");
+            Reply("SocialManager", "GetUserInfoCallBack", "{\"openid\":\"o2\"}#true");
+            Assert.Equal(new[] { "True o1 Ann t h", "False []", "True o2" }, results);
+            Assert.Equal(new[] { "getUserInfo(1)", "getUserInfo(1)", "getUserInfo(1)", "getUserInfo(1)" }, Calls);
 
             Engine.Reset();
             SocialManager.Instance.init();
             SocialManager.Instance.GetUserInfo(1, (ok, user) => results.Add(ok + " " + user.GetOpenId()));
-            Assert.Equal("True test_openid", results[2]);
+            Assert.Equal("True test_openid", results[3]);
         }
 
         [Fact]
@@ -77,6 +84,11 @@ namespace Obdatec.Tests
                 "setDomainType(2)", "getCashConfig()", "reportBalance(100, 3)", "cashMoney(1, o1, tok, 1.5, 2)",
                 "getCashConfig()", "reportBalance(100, 3)", "cashMoney(1, o1, tok, 1.5, 2)"
             }, Calls);
+            // A request made from inside the callback keeps its own callback.
+            cash.getCashConfig((ok, info) => cash.reportBalance(100, 3, Answer));
+            Reply("CashManager", "GetCashInfoCallBack", "config#t4#0");
+            Reply("CashManager", "GetCashInfoCallBack", "balance#t5#0");
+            Assert.Equal("True balance", results[3]);
         }
     }
 }
