@@ -93,23 +93,23 @@ namespace Obdatec
 
             string[] redPacketInfos = result.Split(new char[] { '#' }, 3);
 
-            string thisInfo = redPacketInfos[0];
+            string info = redPacketInfos[0];
             string tradeNo = redPacketInfos[1];
             //0:发红包成功；1:发红包失败；2:重复提交；3:红包总开关关闭
 
             string resultCode = redPacketInfos[2];
-            bool tmpResult = false;
+            bool isSuccess = false;
             // Only an exact "0" counts as success; every other code, including duplicate
             // submission and switch-off, is reported as false.
             if (resultCode.Equals("0"))
             {
-                tmpResult = true;
+                isSuccess = true;
             }
             // Cleared before the call so each request is answered once and a request made from
             // inside the callback keeps its own callback.
             RedPacketInfoCallback callFun = this.getRedPacketInfoCallFun;
             this.getRedPacketInfoCallFun = null;
-            callFun(tmpResult, thisInfo);
+            callFun(isSuccess, info);
         }
     }
 

@@ -182,17 +182,17 @@ namespace Obdatec
             string status = result.Substring(0, index1);
             string action = result.Substring(index1 + 1, index2 - index1 - 1);
             string desc = result.Substring(index2 + 1);
-            bool result1 = false;
+            bool isSuccess = false;
             if (status.Equals("0"))
-                result1 = true;
+                isSuccess = true;
             // A reply for an action that was never registered is ignored. Each reply removes
             // exactly one queued callback.
             if (dicFunc.ContainsKey(action))
             {
-                var temp = dicFunc[action].Dequeue();
-                if (temp != null)
+                var funcObj = dicFunc[action].Dequeue();
+                if (funcObj != null)
                 {
-                    temp(result1, action, desc);
+                    funcObj(isSuccess, action, desc);
                 }
             }
         }

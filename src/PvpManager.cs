@@ -111,16 +111,16 @@ namespace Obdatec
             string status = result.Substring(0, index1);
             string action = result.Substring(index1 + 1, index2 - index1 - 1);
             string desc = result.Substring(index2 + 1);
-            bool result1 = false;
+            bool isSuccess = false;
             if (status.Equals("0"))
-                result1 = true;
+                isSuccess = true;
             // Unknown actions are ignored, and each reply dequeues exactly one callback.
             if (dicFunc.ContainsKey(action))
             {
-                var temp = dicFunc[action].Dequeue();
-                if (temp != null) 
+                var funcObj = dicFunc[action].Dequeue();
+                if (funcObj != null) 
                 {
-                    temp(result1, action, desc);
+                    funcObj(isSuccess, action, desc);
                 }
             }
         }

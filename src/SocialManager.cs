@@ -93,9 +93,9 @@ namespace Obdatec
             Debug.Log("Social result = " + result);
             bool isSuccess = result.EndsWith("#true");
             // The length 5 is the length of "#true". For example, "{...}#true" becomes "{...}".
-            string temp = isSuccess ? result.Substring(0, result.Length - 5) : null;
+            string json = isSuccess ? result.Substring(0, result.Length - 5) : null;
             // On failure, the callback receives an empty user info object rather than null.
-            SocialUserInfo userInfo = (temp == null) ? new SocialUserInfo() : JsonUtility.FromJson<SocialUserInfo>(temp);
+            SocialUserInfo userInfo = (json == null) ? new SocialUserInfo() : JsonUtility.FromJson<SocialUserInfo>(json);
             UserInfoCallback callFun = getUserInfoCallFun;
             getUserInfoCallFun = null;
             callFun(isSuccess, userInfo);
