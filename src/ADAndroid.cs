@@ -56,14 +56,12 @@ namespace Obdatec
 
         public override string GetAdPositionParam(String adName, String param)
         {
-            // Arguments are passed as an explicit object array here, while other calls pass them
-            // loosely.
-            return Singleton<AndroidBridge>.Instance.CallFun<string>("getAdPositionParam", new object[] { adName, param });
+            return Singleton<AndroidBridge>.Instance.CallFun<string>("getAdPositionParam", adName, param);
         }
 
         public override bool IsAdTypeExist(string adName)
         {
-            return Singleton<AndroidBridge>.Instance.CallFun<bool>("isAdTypeExist", new object[] { adName });
+            return Singleton<AndroidBridge>.Instance.CallFun<bool>("isAdTypeExist", adName);
         }
 
         public override int GetVideoLimitOpenNum()

@@ -256,13 +256,13 @@ namespace Obdatec
         {
             float width = 0f;
             float height = 0f;
-            float tempx = 0f;
-            float tempy = 0f;
+            float x = 0f;
+            float y = 0f;
             float winSizeW = 0f;
             float winSizeH = 0f;
-            ConvertNativeParam(rect, ref tempx, ref tempy, ref width, ref height, ref winSizeW, ref winSizeH);
+            ConvertNativeParam(rect, ref x, ref y, ref width, ref height, ref winSizeW, ref winSizeH);
 
-            OpenAd(adName, width, height, tempx, tempy, winSizeW, winSizeH);
+            OpenAd(adName, width, height, x, y, winSizeW, winSizeH);
         }
 
         [Obsolete("current func is obsoleted ,please use OpenYsAd instead")]
@@ -288,14 +288,14 @@ namespace Obdatec
         {
             float width = 0f;
             float height = 0f;
-            float tempx = 0f;
-            float tempy = 0f;
+            float x = 0f;
+            float y = 0f;
             float winSizeW = 0f;
             float winSizeH = 0f;
 
-            ConvertNativeParam(rect, ref tempx, ref tempy, ref width, ref height, ref winSizeW, ref winSizeH);
+            ConvertNativeParam(rect, ref x, ref y, ref width, ref height, ref winSizeW, ref winSizeH);
 
-            OpenYsAd(adName, width, height, tempx, tempy, winSizeW, winSizeH);
+            OpenYsAd(adName, width, height, x, y, winSizeW, winSizeH);
         }
 
         /// <summary>

@@ -171,10 +171,10 @@ namespace Obdatec{
                     // Takes the first child element whose name equals the key; it throws if the
                     // root is not named ConfigVigame, or if a child node is not an element, since
                     // the loop casts each one to XmlElement.
-                    foreach (XmlElement childNodes in xmlDoc.SelectSingleNode("ConfigVigame").ChildNodes)
+                    foreach (XmlElement child in xmlDoc.SelectSingleNode("ConfigVigame").ChildNodes)
                     {
-                        if (childNodes.Name == key) {
-                            return childNodes.InnerText;
+                        if (child.Name == key) {
+                            return child.InnerText;
                         }
                     }
                 }

@@ -188,8 +188,8 @@ namespace Obdatec
             else
             {
                 // FindObjectsOfTypeAll also returns inactive objects, unlike FindObjectsOfType.
-                object[] canvass = Resources.FindObjectsOfTypeAll(typeof(Canvas));
-                foreach (Canvas canvas in canvass)
+                object[] canvases = Resources.FindObjectsOfTypeAll(typeof(Canvas));
+                foreach (Canvas canvas in canvases)
                 {
                     Transform exitPanelTrans = Sys.FindChild(canvas.transform, "ExitPanel");
                     if (exitPanelTrans)

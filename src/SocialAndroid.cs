@@ -39,11 +39,11 @@ namespace Obdatec
                 return null;
             if (dictionary == null)
                 return null;
-            AndroidJavaObject javaMap = new AndroidJavaObject("java.util.HashMap", new object[0]);
+            AndroidJavaObject javaMap = new AndroidJavaObject("java.util.HashMap");
             foreach (KeyValuePair<string, string> pair in dictionary)
             {
                 // put returns the previous value, and that value is unused here.
-                javaMap.Call<string>("put", new object[] { pair.Key, pair.Value });
+                javaMap.Call<string>("put", pair.Key, pair.Value);
             }
             return javaMap;
         }
